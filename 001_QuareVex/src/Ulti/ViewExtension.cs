@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace QuareVex.Ulti
+{
+    public static class ViewExtension
+    {
+    }
+}
