@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using QuareVex.Cache;
 using QuareVex.Entities;
 using QuareVex.Logging;
-using QuareVex.Main.Authentication;
+using QuareVex.Main;
 using QuareVex.Services;
 
 namespace QuareVex.Manager
@@ -14,7 +14,7 @@ namespace QuareVex.Manager
     {
 	    public static async Task<Employee[]> GetEmployeeAsync(long departId, long companyId)
 	    {
-		    var employees = await OnlineServices.LoadEmployeeAsync(User.MobileCode, departId, companyId);
+		    var employees = await OnlineServices.LoadEmployeeAsync(Authentication.User.MobileCode, departId, companyId);
 		    var list = employees.Select(p => new Employee
 		     {
 			     DepartId = p.DepartId,

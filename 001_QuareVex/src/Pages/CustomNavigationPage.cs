@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
-using QuareVex.Geolocation;
 using QuareVex.Pages.CustomControls;
 using QuareVex.Styles;
 using QuareVex.Ulti;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MR.Gestures;
-using QuareVex.Api.Service;
 using QuareVex.Entities;
 using QuareVex.Manager;
 using QuareVex.Pages.Views;

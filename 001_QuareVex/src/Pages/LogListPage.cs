@@ -20,7 +20,7 @@ namespace QuareVex.Pages
             };
            
             // Title follows the tab item's Name, "ErrorLog" or "EventLog".
-            SetBinding(TitleProperty, "Name");
+            this.SetBinding(TitleProperty, "Name");
             PropertyChanged += OnPropertyChanged;
 
             FileListView.ItemTemplate = new DataTemplate(typeof (FileListViewCell));

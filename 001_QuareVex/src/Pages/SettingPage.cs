@@ -16,7 +16,7 @@ namespace QuareVex.Pages
         public SettingPage()
         {
             NavigationBar.ShowIcon = false;
-            Title = Resources.AppResource.SettingTitle;
+            Title = QuareVex.Resources.AppResource.SettingTitle;
             Init();
         }
 
@@ -29,7 +29,7 @@ namespace QuareVex.Pages
             await Task.Delay(Settings.InitControlDelay);
             UseCallbackLabel = new Label
             {
-                Text = Resources.AppResource.SettingCenterCallback,
+                Text = QuareVex.Resources.AppResource.SettingCenterCallback,
                 YAlign = TextAlignment.Center,
             };
             UserCallbackSwitch = new Switch
@@ -41,7 +41,7 @@ namespace QuareVex.Pages
 
             VersionLabel = new MR.Gestures.Label()
             {
-                Text = Resources.AppResource.VersionInfo + ": " + MobileData.Version,
+                Text = QuareVex.Resources.AppResource.VersionInfo + ": " + MobileData.Version,
             };
             VersionLabel.Tapping += VersionLabelOnTapping;
             VersionLabel.Down += VersionLabelOnDown;

@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using QuareVex.Helpers;
-using QuareVex.Main.Authentication;
+using static QuareVex.Main.Authentication;
 using QuareVex.Manager;
 using Xamarin.Forms;
 

@@ -11,7 +11,7 @@ namespace QuareVex.Pages.CustomControls {
 
         public ImageEntry() {
             Icon.Aspect = Aspect.AspectFit;
-            Icon.Source = Resources.AppImage.NoAvatar;
+            Icon.Source = QuareVex.Resources.AppImage.NoAvatar;
             Icon.Scale = 0.6;
 
             var layout = new RelativeLayout();

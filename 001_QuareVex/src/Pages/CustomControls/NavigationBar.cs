@@ -43,13 +43,13 @@ namespace QuareVex.Pages.CustomControls {
             ModalBoxView.IsVisible = false;
 
             BackButton.WidthRequest = HeightRequest;
-            BackButton.Source = Resources.AppImage.BackButton;
+            BackButton.Source = QuareVex.Resources.AppImage.BackButton;
             BackButton.Tapping += BackButtonOnTapping;
             BackButton.Down += BackButtonOnDown;
             BackButton.Up += BackButtonOnUp;
 
 
-            Icon.Source = Resources.LocalImage.MainMenuIcon;
+            Icon.Source = QuareVex.Resources.LocalImage.MainMenuIcon;
             Icon.Aspect = Aspect.AspectFit;
             Icon.WidthRequest = 40;
             // Tapping the icon also goes back, but only while the back button is visible.

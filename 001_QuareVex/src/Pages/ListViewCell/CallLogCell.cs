@@ -1,7 +1,6 @@
 using System;
 using Acr.UserDialogs;
 using MR.Gestures;
-using QuareVex.Data.Model;
 using QuareVex.Manager;
 using QuareVex.Pages.CustomControls;
 using QuareVex.Resources;

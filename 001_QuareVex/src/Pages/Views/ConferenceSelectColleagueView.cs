@@ -4,7 +4,6 @@ using QuareVex.Cache;
 using QuareVex.Entities;
 using QuareVex.Entities.ListViewItem;
 using QuareVex.Manager;
-using QuareVex.Settings;
 using QuareVex.Ulti;
 using Xamarin.Forms;
 

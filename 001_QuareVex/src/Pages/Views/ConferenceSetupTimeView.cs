@@ -3,10 +3,11 @@
 using System;
 using Acr.UserDialogs;
 using QuareVex.Logging;
-using QuareVex.Main.Authentication;
+using static QuareVex.Main.Authentication;
 using QuareVex.Resources;
 using QuareVex.Services;
 using XLabs.Forms.Controls;
+using CheckBox = XLabs.Forms.Controls.CheckBox;
 using Xamarin.Forms;
 using QuareVex.Styles;
 using QuareVex.Ulti;

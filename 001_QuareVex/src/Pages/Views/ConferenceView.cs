@@ -4,7 +4,7 @@ using System;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using QuareVex.Logging;
-using QuareVex.Main.Authentication;
+using static QuareVex.Main.Authentication;
 using QuareVex.Pages.ListViewCell;
 using QuareVex.Resources;
 using QuareVex.Services;

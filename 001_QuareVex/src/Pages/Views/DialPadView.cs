@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using QuareVex.Pages.CustomControls;
 using Xamarin.Forms;
 using QuareVex.Resources;
-using QuareVex.Models;
+using ImageButton = QuareVex.Pages.CustomControls.ImageButton;
 using QuareVex.Styles;
 using QuareVex.Services;
 using QuareVex.Ulti;

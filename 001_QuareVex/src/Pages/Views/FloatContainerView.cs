@@ -6,6 +6,7 @@ using QuareVex.Ulti;
 using Xamarin.Forms;
 using MR.Gestures;
 using PageContainer = MR.Gestures.ListView;
+using ImageButton = QuareVex.Pages.CustomControls.ImageButton;
 
 namespace QuareVex.Pages.Views
 {

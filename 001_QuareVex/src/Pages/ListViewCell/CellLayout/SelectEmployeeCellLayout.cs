@@ -4,6 +4,7 @@ using QuareVex.Styles;
 using Xamarin.Forms;
 using XLabs;
 using XLabs.Forms.Controls;
+using CheckBox = XLabs.Forms.Controls.CheckBox;
 
 namespace QuareVex.Pages.ListViewCell.CellLayout
 {
@@ -57,6 +58,9 @@ namespace QuareVex.Pages.ListViewCell.CellLayout
             EmpNameLabel=new Label();
             PhoneNumberHiddenField = new HiddenField();
             Children.Add(PhoneNumberHiddenField);
+            Children.Add(CheckBox, 0, 1, 0, 2);
+            Children.Add(EmpNameLabel, 1, 0);
+            Children.Add(ExtLabel, 1, 1);
 
 
             Style = AppSkin.Current.CellLayoutStyle;
