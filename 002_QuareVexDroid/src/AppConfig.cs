@@ -2,6 +2,7 @@ using System;
 using QuareVex.Interfaces;
 using QuareVex.Helpers;
 using QuareVex.Main;
+[assembly: Xamarin.Forms.Dependency(typeof(QuareVex.Droid.AppConfig))]
 namespace QuareVex.Droid
 {
     internal class AppConfig : IAppConfig
@@ -41,7 +42,8 @@ namespace QuareVex.Droid
 
         public string GetAddress ()
         {
-            return "203.0.113.10";
+            // QUAREVEX_SERVER_ADDRESS, when set, points the app at another server.
+            return Environment.GetEnvironmentVariable ("QUAREVEX_SERVER_ADDRESS") ?? "203.0.113.10";
         }
 
         public string GetDirectCallNumber ()
@@ -56,7 +58,8 @@ namespace QuareVex.Droid
 
         public int GetPort ()
         {
-            return 9090;
+            int port;
+            return int.TryParse (Environment.GetEnvironmentVariable ("QUAREVEX_SERVER_PORT"), out port) ? port : 9090;
         }
 
         public string[] GetValidNumbers ()

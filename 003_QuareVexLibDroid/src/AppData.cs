@@ -4,6 +4,7 @@ using SQLite.Net.Platform.XamarinAndroid;
 using System.IO;
 using PCLStorage;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareVexLib.Droid.AppData))]
 namespace QuareVexLib.Droid
 {
     /// <summary>

@@ -13,6 +13,7 @@ using Android.Content;
 using Android.Util;
 using System.Net.NetworkInformation;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareVexLib.Droid.Ulti.MobileData))]
 namespace QuareVexLib.Droid.Ulti
 {
     public class MobileData : IMobileData
