@@ -102,7 +102,7 @@ namespace Xamarin.Forms.Platform.Android
 			page.SendAppearing();
 		}
 
-		/// <summary>A finger down and up on the element: its gestures, tap recognizers, click, row tap.</summary>
+		/// <summary>A finger down and up on the element: its gestures, tap recognizers, click, check box, row tap.</summary>
 		public static void Tap(Element element)
 		{
 			if (element is IGestureAwareControl gestures)
@@ -116,6 +116,8 @@ namespace Xamarin.Forms.Platform.Android
 					recognizer.SendTapped(view);
 			if (element is Button button)
 				((IButtonController)button).SendClicked();
+			if (element is XLabs.Forms.Controls.CheckBox box && !box.InputTransparent)
+				box.Checked = !box.Checked;
 			if (element is Cell cell && cell.Parent is ListView list)
 				list.NotifyRowTapped(((ITemplatedItemsView<Cell>)list).TemplatedItems.GetGlobalIndexOfItem(cell.BindingContext), cell);
 		}

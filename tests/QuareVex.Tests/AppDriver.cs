@@ -7,6 +7,10 @@ using Acr.UserDialogs;
 using Android.App;
 using Android.OS;
 using QuareVex.Main;
+using QuareVex.Pages;
+using QuareVex.Pages.CustomControls;
+using QuareVex.Server;
+using QuareVex.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using XLabs.Platform.Device;
@@ -21,6 +25,17 @@ namespace QuareVex.Tests
     /// </summary>
     public static class AppDriver
     {
+        /// <summary>The server stand-in, on a free port, which the app is pointed at.</summary>
+        public static readonly VasServer Server;
+
+        /// <summary>Runs before any member is used, so the app never reaches for its own address.</summary>
+        static AppDriver()
+        {
+            Server = VasServer.Start(0, Path.Combine(AppContext.BaseDirectory, "data.json"));
+            Environment.SetEnvironmentVariable("QUAREVEX_SERVER_ADDRESS", "127.0.0.1");
+            Environment.SetEnvironmentVariable("QUAREVEX_SERVER_PORT", Server.Port.ToString());
+        }
+
         public static ConsoleUserDialogs Dialogs => (ConsoleUserDialogs)UserDialogs.Instance;
 
         public static AndroidDevice.Phone Phone => (AndroidDevice.Phone)AndroidDevice.CurrentDevice.PhoneService;
@@ -28,6 +43,10 @@ namespace QuareVex.Tests
         /// <summary>Starts the app the launcher's way; a new device unless keepStorage.</summary>
         public static void Launch(bool keepStorage = false, Action<string> prepareStorage = null)
         {
+            // The caching a sign-in starts in the background ends with the departments; the
+            // previous run ends first, as it would before a new process starts.
+            if (Authentication.IsAuthenticated)
+                WaitUntil(() => File.Exists(AppFile("Departments/" + Authentication.User.Id + ".json")), "the caches");
             if (!keepStorage)
             {
                 var storage = Path.Combine(Path.GetTempPath(), "quarevex-tests", Guid.NewGuid().ToString("N"));
@@ -38,13 +57,16 @@ namespace QuareVex.Tests
             // What a new process starts with.
             Authentication.User = null;
             Helpers.Settings.AllowCall = true;
+            typeof(OnlineServices).GetField("_tcp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            var before = Xamarin.Forms.Application.Current;
             var app = typeof(QuareVex.Droid.MainActivity).Assembly;
             Activity.Launch(app.GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true));
+            WaitUntil(() => Xamarin.Forms.Application.Current != before && Screen.CurrentPage != null, "the app to start");
         }
 
-        public static T OnMain<T>(Func<T> func) => MainLooper.Run(func).GetAwaiter().GetResult();
+        public static T OnMain<T>(Func<T> func) => MainLooper.IsMainThread ? func() : MainLooper.Run(func).GetAwaiter().GetResult();
 
-        public static void OnMain(Action action) => MainLooper.Run(action).GetAwaiter().GetResult();
+        public static void OnMain(Action action) => OnMain(() => { action(); return true; });
 
         /// <summary>Polls on the main thread until the probe gives a value.</summary>
         public static T WaitFor<T>(Func<T> probe, string what, int seconds = 15) where T : class
@@ -84,6 +106,43 @@ namespace QuareVex.Tests
         public static void LongPress(Element element) => OnMain(() => Screen.LongPress(element));
 
         public static void Type(Entry entry, string text) => OnMain(() => entry.Text = text);
+
+        /// <summary>The app's local storage folder.</summary>
+        public static string AppFile(string name) => Path.Combine(PCLStorage.FileSystem.Current.LocalStorage.Path, name);
+
+        /// <summary>Signs in on the login page of a new start, as a user types and taps.</summary>
+        public static MainMenuPage SignIn(string ext = "225", string password = "123456", bool autoLogin = false, bool launch = true)
+        {
+            if (launch)
+                Launch();
+            var login = WaitForPage<LoginPage>();
+            Type(WaitForElement<Entry>(login, e => e.Placeholder == "Mobile code"), "0900000001");
+            Type(Find<Entry>(login, e => e.Placeholder == "Extension"), ext);
+            Type(Find<Entry>(login, e => e.Placeholder == "Password"), password);
+            if (autoLogin)
+                Tap(Find<XLabs.Forms.Controls.CheckBox>(login));
+            Tap(Find<Button>(login, b => b.Text == "Sign in"));
+            return WaitForPage<MainMenuPage>();
+        }
+
+        /// <summary>Taps a main-menu item and gives the page it opens.</summary>
+        public static Page OpenMenu(string item)
+        {
+            var menu = WaitForPage<MainMenuPage>();
+            Tap(WaitForElement<ImageLabel>(menu, l => l.Text == item));
+            return WaitFor(() => Screen.CurrentPage is MainMenuPage ? null : Screen.CurrentPage, item);
+        }
+
+        /// <summary>The row of the list showing the text.</summary>
+        public static Cell Row(ListView list, string text) =>
+            WaitFor(() => Cells(list).FirstOrDefault(c => Descendants(c).OfType<Label>().Any(l => l.Text == text)), "row " + text);
+
+        /// <summary>Answers the open confirmation once it shows.</summary>
+        public static void Answer(bool ok)
+        {
+            WaitUntil(() => Dialogs.PendingConfirm != null, "a confirmation");
+            OnMain(() => Dialogs.Answer(ok));
+        }
 
         public static void WaitForDialog(string text) =>
             WaitUntil(() => Dialogs.Shown.Any(s => s.Contains(text)), "dialog " + text);

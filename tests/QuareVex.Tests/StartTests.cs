@@ -1,3 +1,4 @@
+using System.IO;
 using QuareVex.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -21,6 +22,22 @@ namespace QuareVex.Tests
             });
             WaitForElement<Button>(login, b => b.Text == "Sign in");
             Assert.Empty(Android.OS.MainLooper.UnhandledExceptions);
+        }
+
+        [Fact]
+        public void NextStartSignsInWithTheSavedCredentialsWhenAutoLoginIsChecked()
+        {
+            SignIn(autoLogin: true);
+            var departments = AppFile("Departments/1001.json");
+            WaitUntil(() => File.Exists(departments), "the caches");
+            var cached = File.GetLastWriteTimeUtc(departments);
+
+            Launch(keepStorage: true);
+
+            var menu = WaitForPage<MainMenuPage>();
+            WaitUntil(() => menu.Title == "Alice Nguyen", "the automatic sign-in");
+            Assert.Empty(OnMain(() => Application.Current.MainPage.Navigation.ModalStack));
+            WaitUntil(() => File.GetLastWriteTimeUtc(departments) > cached, "the caching of this sign-in");
         }
     }
 }

@@ -35,7 +35,7 @@ namespace QuareVex.Manager
 	    {
 		    var deps = await LoadDepartmentAsync();
 		    var employees = new List<Employee>();
-		    foreach (var dep in deps)
+		    foreach (var dep in deps.SelectMany(d => d.Flatten()))
 			    employees.AddRange(dep.Employees);
 		    return employees;
 	    }

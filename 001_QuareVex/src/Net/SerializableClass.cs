@@ -20,9 +20,9 @@ namespace QuareVex.Net
             XmlSerializerNamespaces x = new XmlSerializerNamespaces();
             x.Add("", "");
             XmlSerializer serializer = new XmlSerializer(this.GetType());
-            // The writer is never flushed explicitly; the text read back depends on what it has
-            // already pushed to the stream.
+            // The writer is flushed so the stream holds the whole text before it is read back.
             serializer.Serialize(writer, this, x);
+            writer.Flush();
             stream.Flush();
             // The stream is rewound before reading, or ReadToEnd would return nothing.
             stream.Seek(0, SeekOrigin.Begin);
