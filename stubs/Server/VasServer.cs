@@ -32,7 +32,7 @@ namespace QuareVex.Server
 			_data = JsonConvert.DeserializeObject<Data>(File.ReadAllText(dataPath));
 			_listener = new TcpListener(IPAddress.Loopback, port);
 			_listener.Start();
-			Task.Run(AcceptAsync);
+			_ = Task.Run(AcceptAsync);
 		}
 
 		public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
