@@ -43,10 +43,6 @@ namespace QuareVex.Tests
         /// <summary>Starts the app the launcher's way; a new device unless keepStorage.</summary>
         public static void Launch(bool keepStorage = false, Action<string> prepareStorage = null)
         {
-            // The caching a sign-in starts in the background ends with the departments; the
-            // previous run ends first, as it would before a new process starts.
-            if (Authentication.IsAuthenticated)
-                WaitUntil(() => File.Exists(AppFile("Departments/" + Authentication.User.Id + ".json")), "the caches");
             if (!keepStorage)
             {
                 var storage = Path.Combine(Path.GetTempPath(), "quarevex-tests", Guid.NewGuid().ToString("N"));
@@ -121,8 +117,14 @@ namespace QuareVex.Tests
             Type(Find<Entry>(login, e => e.Placeholder == "Password"), password);
             if (autoLogin)
                 Tap(Find<XLabs.Forms.Controls.CheckBox>(login));
+            var signedInAt = DateTime.UtcNow;
             Tap(Find<Button>(login, b => b.Text == "Sign in"));
-            return WaitForPage<MainMenuPage>();
+            var menu = WaitForPage<MainMenuPage>();
+            // The caching the sign-in starts in the background ends with the departments; a user
+            // is not quicker than that, and logging out during it ends the app.
+            var departments = AppFile("Departments/" + Authentication.User.Id + ".json");
+            WaitUntil(() => File.Exists(departments) && File.GetLastWriteTimeUtc(departments) >= signedInAt, "the caches");
+            return menu;
         }
 
         /// <summary>Taps a main-menu item and gives the page it opens.</summary>

@@ -12,6 +12,7 @@ namespace QuareVex.Tests
         [Fact]
         public void LauncherStartsSplashThenMainMenuWithTheLoginPageShownModally()
         {
+            var crashes = Android.OS.MainLooper.UnhandledExceptions.Count;
             Launch();
 
             var login = WaitForPage<LoginPage>();
@@ -21,7 +22,7 @@ namespace QuareVex.Tests
                 Assert.IsType<MainMenuPage>(((NavigationPage)Application.Current.MainPage).RootPage);
             });
             WaitForElement<Button>(login, b => b.Text == "Sign in");
-            Assert.Empty(Android.OS.MainLooper.UnhandledExceptions);
+            Assert.Equal(crashes, Android.OS.MainLooper.UnhandledExceptions.Count);
         }
 
         [Fact]

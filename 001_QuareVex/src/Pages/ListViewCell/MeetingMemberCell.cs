@@ -70,8 +70,10 @@ namespace QuareVex.Pages.ListViewCell
             if (await UserDialogs.Instance.ConfirmAsync(AppResource.RemoveMeetingMemberConfirm, null,
                     AppResource.OKButtonText, AppResource.CancelButtonText))
             {
+                // The list is rebound on removal, which clears this row's bindings.
+                var source = SourceView;
                 this.GetParent<ConferencePage>().RemoveMeetingMember(Guid);
-                SourceView?.Uncheck();
+                source?.Uncheck();
             }
         }
     }

@@ -37,6 +37,15 @@ namespace QuareVex.Pages.ListViewCell
                 base.OnTapping(sender, tapEventArgs);
         }
 
+        /// <summary>
+        /// A department row's box follows its expanded state and adds nobody.
+        /// </summary>
+        protected override void OnCheckedChanged(object sender, bool value)
+        {
+            if (Item.EmployeeId != 0)
+                base.OnCheckedChanged(sender, value);
+        }
+
         protected override MeetingMember CreateMember(Guid guid)
         {
             return new MeetingMember(guid, CallRequest.STAFF_CALL_TYPE, Item.EmployeeId, Item.Name, Item.Ext, 1, this);
