@@ -65,6 +65,8 @@ namespace Xamarin.Forms.Platform.Android
 
 		internal static void Show(XF.Application application)
 		{
+			if (Roots.Count == 0)
+				new Thread(ReadTouches) { IsBackground = true, Name = "touch" }.Start();
 			Roots.Clear();
 			application.PageAppearing += (sender, page) =>
 			{
@@ -102,6 +104,22 @@ namespace Xamarin.Forms.Platform.Android
 			page.SendAppearing();
 		}
 
+		private static void ReadTouches()
+		{
+			Console.WriteLine(ConsoleTouch.Help);
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				var touch = line.Trim();
+				if (touch.Length > 0)
+					MainLooper.Post(() =>
+					{
+						try { ConsoleTouch.Run(touch); }
+						catch (Exception e) { Console.WriteLine("[touch] nothing to touch for '" + touch + "': " + e.Message); }
+					});
+			}
+		}
+
 		/// <summary>A finger down and up on the element: its gestures, tap recognizers, click, check box, row tap.</summary>
 		public static void Tap(Element element)
 		{
@@ -129,6 +147,87 @@ namespace Xamarin.Forms.Platform.Android
 			gestures.RaiseGesture(GestureType.Down);
 			gestures.RaiseGesture(GestureType.LongPressing);
 			gestures.RaiseGesture(GestureType.Up);
+		}
+	}
+
+	/// <summary>
+	/// The touch screen of a try: one touch a line on the console, on the page shown.
+	/// </summary>
+	internal static class ConsoleTouch
+	{
+		public const string Help = "[touch] tap TEXT | tap image in TEXT | type HINT=TEXT | switch on|off | back | ok | cancel | pick OPTION";
+
+		public static void Run(string line)
+		{
+			var page = Screen.CurrentPage;
+			var dialogs = Acr.UserDialogs.UserDialogs.Instance as Acr.UserDialogs.ConsoleUserDialogs;
+			var word = line.Split(' ')[0];
+			var rest = line.Substring(word.Length).Trim();
+			switch (word)
+			{
+				case "tap" when rest.StartsWith("image in "):
+					var row = Holder(Shown(page, rest.Substring(9)));
+					Screen.Tap(Elements(row).OfType<Image>().Last());
+					break;
+				case "tap":
+					for (Element e = Shown(page, rest); e != null && !(e is Page); e = e is Cell ? null : e.Parent)
+						if (e is IGestureAwareControl || e is Cell || e is Button || e is XLabs.Forms.Controls.CheckBox || (e as View)?.GestureRecognizers.Count > 0)
+							Screen.Tap(e);
+					break;
+				case "type":
+					var hint = rest.Split('=')[0];
+					var input = Elements(page).OfType<InputView>().First(v => (v as Entry)?.Placeholder == hint || (v as SearchBar)?.Placeholder == hint);
+					input.SetValue(input is Entry ? Entry.TextProperty : SearchBar.TextProperty, rest.Substring(hint.Length + 1));
+					break;
+				case "switch":
+					Elements(page).OfType<Switch>().Single().IsToggled = rest == "on";
+					break;
+				case "back":
+					Screen.Tap(Elements(page).OfType<Image>().First());
+					break;
+				case "ok":
+				case "cancel":
+					dialogs.Answer(word == "ok");
+					break;
+				case "pick":
+					dialogs.Pick(rest);
+					break;
+				default:
+					Console.WriteLine(Help);
+					break;
+			}
+		}
+
+		/// <summary>The element on the page that shows the text.</summary>
+		private static Element Shown(Element page, string text) => Elements(page).Last(e =>
+			(e.GetType().GetProperty("Text")?.GetValue(e) as string)?.Trim() == text);
+
+		private static Element Holder(Element element)
+		{
+			while (!(element is Cell) && element.Parent is Layout && !(element.Parent.Parent is Page))
+				element = element.Parent;
+			return element is Cell ? element : element.Parent;
+		}
+
+		/// <summary>The page's elements, the rows of its lists included.</summary>
+		private static IEnumerable<Element> Elements(Element root)
+		{
+			foreach (var child in ((IElementController)root).LogicalChildren)
+			{
+				yield return child;
+				foreach (var e in Elements(child))
+					yield return e;
+				if (child is ListView list)
+				{
+					var rows = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+					for (var i = 0; i < rows.Count; i++)
+					{
+						yield return rows[i];
+						foreach (var e in Elements(rows[i]))
+							yield return e;
+					}
+				}
+			}
 		}
 	}
 
