@@ -176,7 +176,8 @@ namespace Xamarin.Forms.Platform.Android
 					break;
 				case "type":
 					var hint = rest.Split('=')[0];
-					var input = Elements(page).OfType<InputView>().First(v => (v as Entry)?.Placeholder == hint || (v as SearchBar)?.Placeholder == hint);
+					var input = Elements(page).Where(IsShown).OfType<InputView>().First(v => (v as Entry)?.Placeholder == hint
+						|| v is SearchBar bar && (bar.Placeholder == hint || hint == "search"));
 					input.SetValue(input is Entry ? Entry.TextProperty : SearchBar.TextProperty, rest.Substring(hint.Length + 1));
 					break;
 				case "switch":
@@ -199,8 +200,16 @@ namespace Xamarin.Forms.Platform.Android
 		}
 
 		/// <summary>The element on the page that shows the text.</summary>
-		private static Element Shown(Element page, string text) => Elements(page).Last(e =>
+		private static Element Shown(Element page, string text) => Elements(page).Where(IsShown).Last(e =>
 			(e.GetType().GetProperty("Text")?.GetValue(e) as string)?.Trim() == text);
+
+		private static bool IsShown(Element element)
+		{
+			for (var e = element; e != null; e = e.Parent)
+				if (e is VisualElement visual && !visual.IsVisible)
+					return false;
+			return true;
+		}
 
 		private static Element Holder(Element element)
 		{
