@@ -135,6 +135,10 @@ namespace QuareVex.Tests
             return WaitFor(() => Screen.CurrentPage is MainMenuPage ? null : Screen.CurrentPage, item);
         }
 
+        /// <summary>The first text of each row of the list.</summary>
+        public static string[] Names(ListView list) =>
+            Cells(list).Select(c => OnMain(() => Descendants(c).OfType<Label>().First().Text)).ToArray();
+
         /// <summary>The row of the list showing the text.</summary>
         public static Cell Row(ListView list, string text) =>
             WaitFor(() => Cells(list).FirstOrDefault(c => Descendants(c).OfType<Label>().Any(l => l.Text == text)), "row " + text);

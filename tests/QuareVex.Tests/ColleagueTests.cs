@@ -11,9 +11,6 @@ namespace QuareVex.Tests
 {
     public class ColleagueTests
     {
-        private static string[] Names(ListView list) =>
-            Cells(list).Select(c => OnMain(() => Descendants(c).OfType<Label>().First().Text)).ToArray();
-
         [Fact]
         public void DepartmentsExpandCollapseSearchAndCallAColleagueAfterConfirming()
         {

@@ -8,9 +8,6 @@ namespace QuareVex.Tests
 {
     public class ContactListTests
     {
-        private static string[] Names(ListView list) =>
-            Cells(list).Select(c => OnMain(() => Descendants(c).OfType<Label>().First().Text)).ToArray();
-
         [Fact]
         public void ClientsAreListedSearchedByNameOrPhoneAndCalled()
         {
