@@ -63,8 +63,6 @@ namespace Acr.UserDialogs
 		/// <summary>Every dialog shown so far, as printed.</summary>
 		public IReadOnlyList<string> Shown { get { lock (_shown) return _shown.ToArray(); } }
 
-		public bool IsLoading { get; private set; }
-
 		public string PendingConfirm { get; private set; }
 
 		public ActionSheetConfig PendingActionSheet => _actionSheet;
@@ -103,13 +101,11 @@ namespace Acr.UserDialogs
 			option.Action?.Invoke();
 		}
 
-		public void ShowLoading(string title = null, MaskType? maskType = null)
-		{
-			IsLoading = true;
-			Show("Loading...");
-		}
+		public void ShowLoading(string title = null, MaskType? maskType = null) => Show("Loading...");
 
-		public void HideLoading() => IsLoading = false;
+		public void HideLoading()
+		{
+		}
 
 		public void Toast(string message, int timeoutSeconds = 3, Action onClick = null, MaskType maskType = MaskType.Black) => Show("Toast: " + message);
 

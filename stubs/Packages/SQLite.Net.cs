@@ -210,7 +210,6 @@ namespace SQLite.Net
 				var maxLength = property.GetCustomAttribute<MaxLengthAttribute>();
 				var type = property.PropertyType;
 				SqlType = type == typeof(string) ? "varchar" + (maxLength != null ? "(" + maxLength.Value + ")" : "")
-					: type == typeof(double) || type == typeof(float) ? "float"
 					: type == typeof(DateTime) ? "bigint"
 					: "integer";
 			}
@@ -235,7 +234,6 @@ namespace SQLite.Net
 				var type = _property.PropertyType;
 				_property.SetValue(obj, value == null || value is DBNull ? null
 					: type == typeof(DateTime) ? new DateTime(Convert.ToInt64(value))
-					: type.IsEnum ? Enum.ToObject(type, value)
 					: Convert.ChangeType(value, type));
 			}
 		}
