@@ -201,7 +201,7 @@ namespace Xamarin.Forms.Platform.Android
 
 		/// <summary>The element on the page that shows the text.</summary>
 		private static Element Shown(Element page, string text) => Elements(page).Where(IsShown).Last(e =>
-			(e.GetType().GetProperty("Text")?.GetValue(e) as string)?.Trim() == text);
+			((e as XLabs.Forms.Controls.CheckBox)?.DefaultText ?? e.GetType().GetProperty("Text")?.GetValue(e) as string)?.Trim() == text);
 
 		private static bool IsShown(Element element)
 		{
