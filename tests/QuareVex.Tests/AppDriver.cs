@@ -106,19 +106,25 @@ namespace QuareVex.Tests
         /// <summary>The app's local storage folder.</summary>
         public static string AppFile(string name) => Path.Combine(PCLStorage.FileSystem.Current.LocalStorage.Path, name);
 
-        /// <summary>Signs in on the login page of a new start, as a user types and taps.</summary>
-        public static MainMenuPage SignIn(string ext = "225", string password = "123456", bool autoLogin = false, bool launch = true)
+        /// <summary>Types the account into the login page shown and taps Sign in, as a user does.</summary>
+        public static void SubmitLogin(string ext, string password, bool autoLogin = false)
         {
-            if (launch)
-                Launch();
             var login = WaitForPage<LoginPage>();
             Type(WaitForElement<Entry>(login, e => e.Placeholder == "Mobile code"), "0900000001");
             Type(Find<Entry>(login, e => e.Placeholder == "Extension"), ext);
             Type(Find<Entry>(login, e => e.Placeholder == "Password"), password);
             if (autoLogin)
                 Tap(Find<XLabs.Forms.Controls.CheckBox>(login));
-            var signedInAt = DateTime.UtcNow;
             Tap(Find<Button>(login, b => b.Text == "Sign in"));
+        }
+
+        /// <summary>Signs in on the login page of a new start, as a user types and taps.</summary>
+        public static MainMenuPage SignIn(string ext = "225", string password = "123456", bool autoLogin = false, bool launch = true)
+        {
+            if (launch)
+                Launch();
+            var signedInAt = DateTime.UtcNow;
+            SubmitLogin(ext, password, autoLogin);
             var menu = WaitForPage<MainMenuPage>();
             // The caching the sign-in starts in the background ends with the departments; a user
             // is not quicker than that, and logging out during it ends the app.

@@ -28,7 +28,8 @@ namespace QuareVex.Tests
         [Fact]
         public void WrongPasswordAlertsAndKeepsTheLoginPage()
         {
-            SignInExpectingFailure("999999");
+            Launch();
+            SubmitLogin("225", "999999");
 
             WaitForDialog("Alert: Wrong mobile code, extension or password");
             Assert.IsType<LoginPage>(OnMain(() => Screen.CurrentPage));
@@ -69,16 +70,6 @@ namespace QuareVex.Tests
             Tap(title);
 
             WaitFor(() => Screen.CurrentPage?.Parent as LogTabPage, "the log viewer");
-        }
-
-        private static void SignInExpectingFailure(string password)
-        {
-            Launch();
-            var login = WaitForPage<LoginPage>();
-            Type(WaitForElement<Entry>(login, e => e.Placeholder == "Mobile code"), "0900000001");
-            Type(Find<Entry>(login, e => e.Placeholder == "Extension"), "225");
-            Type(Find<Entry>(login, e => e.Placeholder == "Password"), password);
-            Tap(Find<Button>(login, b => b.Text == "Sign in"));
         }
     }
 }
