@@ -40,6 +40,14 @@ namespace QuareVex.Tests
 
         public static AndroidDevice.Phone Phone => (AndroidDevice.Phone)AndroidDevice.CurrentDevice.PhoneService;
 
+        private static int _dialledBefore, _shownBefore;
+
+        /// <summary>The numbers dialled since the last launch.</summary>
+        public static string[] Dialled => Phone.Dialled.Skip(_dialledBefore).ToArray();
+
+        /// <summary>The dialogs shown since the last launch.</summary>
+        public static string[] Shown => Dialogs.Shown.Skip(_shownBefore).ToArray();
+
         /// <summary>Starts the app the launcher's way; a new device unless keepStorage.</summary>
         public static void Launch(bool keepStorage = false, Action<string> prepareStorage = null)
         {
@@ -51,6 +59,8 @@ namespace QuareVex.Tests
                 prepareStorage?.Invoke(storage);
             }
             // What a new process starts with.
+            _dialledBefore = Phone.Dialled.Count;
+            _shownBefore = Dialogs?.Shown.Count ?? 0;
             Authentication.User = null;
             Helpers.Settings.AllowCall = true;
             typeof(OnlineServices).GetField("_tcp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -157,6 +167,6 @@ namespace QuareVex.Tests
         }
 
         public static void WaitForDialog(string text) =>
-            WaitUntil(() => Dialogs.Shown.Any(s => s.Contains(text)), "dialog " + text);
+            WaitUntil(() => Shown.Any(s => s.Contains(text)), "dialog " + text);
     }
 }

@@ -25,7 +25,7 @@ namespace QuareVex.Tests
 
             WaitForDialog("Toast: Please wait for the call back");
             Assert.Contains(AppDriver.Server.Records, r => r == "call back Alice Nguyen (0901234567) and connect to 0123");
-            Assert.DoesNotContain(Phone.Dialled, n => n == "1000123");
+            Assert.DoesNotContain(Dialled, n => n == "1000123");
             Row(Find<MR.Gestures.ListView>(page), "0123");
         }
 
@@ -45,16 +45,16 @@ namespace QuareVex.Tests
         {
             SignIn();
             var records = AppDriver.Server.Records.Count;
-            var dialled = Phone.Dialled.Count;
+            var dialled = Dialled.Length;
             Helpers.Settings.AllowCall = false;
 
             OnMain(() => PhoneManager.CallOutAsync("Outside", "0123")).Wait();
             Helpers.Settings.UseCallback = true;
             OnMain(() => PhoneManager.CallColleagueAsync(1003, "Carol Le", "301")).Wait();
 
-            Assert.Equal(2, Dialogs.Shown.Count(s => s == "Toast: Call are disabled"));
+            Assert.Equal(2, Shown.Count(s => s == "Toast: Call are disabled"));
             Assert.Equal(records, AppDriver.Server.Records.Count);
-            Assert.Equal(dialled, Phone.Dialled.Count);
+            Assert.Equal(dialled, Dialled.Length);
             Assert.Empty(CallLogManager.LoadCallLog());
         }
     }

@@ -32,7 +32,7 @@ namespace QuareVex.Tests
             Tap(Descendants(Row(list, "Carol Le")).OfType<MR.Gestures.Image>().Last());
             WaitForDialog("Confirm: Call Carol Le?");
             Answer(true);
-            WaitUntil(() => Phone.Dialled.Contains("100301"), "the direct dial of the extension");
+            WaitUntil(() => Dialled.Contains("100301"), "the direct dial of the extension");
             Assert.Contains(CallLogManager.LoadCallLog(), c => c.Name == "Carol Le" && c.MobilePhone == "301");
         }
 
@@ -50,7 +50,7 @@ namespace QuareVex.Tests
             OnMain(() => Find<SearchBar>(page).Text = " ");
 
             WaitUntil(() => Names(list).SequenceEqual(new[] { "Sales", "Support" }), "the departments again");
-            Assert.DoesNotContain(Phone.Dialled, n => n.EndsWith("226"));
+            Assert.DoesNotContain(Dialled, n => n.EndsWith("226"));
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace QuareVex.Tests
             WaitUntil(() => Names(list).SequenceEqual(new[] { "Saigon Print" }), "the search by name");
 
             Tap(Descendants(Row(list, "Saigon Print")).OfType<MR.Gestures.Image>().Last());
-            WaitUntil(() => Phone.Dialled.Contains("1000987654321"), "the direct dial");
+            WaitUntil(() => Dialled.Contains("1000987654321"), "the direct dial");
             Assert.Contains(CallLogManager.LoadCallLog(), c => c.Name == "Saigon Print" && c.MobilePhone == "0987654321");
         }
 
@@ -46,7 +46,7 @@ namespace QuareVex.Tests
             Assert.Equal(new[] { "09315550101", " 02445550102" }, Dialogs.PendingActionSheet.Options.Select(o => o.Text));
             OnMain(() => Dialogs.Pick(" 02445550102"));
 
-            WaitUntil(() => Phone.Dialled.Contains("10002445550102"), "the direct dial");
+            WaitUntil(() => Dialled.Contains("10002445550102"), "the direct dial");
         }
     }
 }

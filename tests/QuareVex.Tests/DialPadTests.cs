@@ -35,7 +35,7 @@ namespace QuareVex.Tests
 
             // An employee's mobile calls the colleague.
             Tap(Find<Button>(page, b => b.Text == "Call"));
-            WaitUntil(() => Phone.Dialled.Contains("1000771234567"), "the colleague's call");
+            WaitUntil(() => Dialled.Contains("1000771234567"), "the colleague's call");
             var list = Find<MR.Gestures.ListView>(page);
             Row(list, "Bob Tran");
 
@@ -43,7 +43,7 @@ namespace QuareVex.Tests
             Assert.Equal("Enter a number", Number(page));
             Dial(page, "0123");
             Tap(Find<Button>(page, b => b.Text == "Call"));
-            WaitUntil(() => Phone.Dialled.Contains("1000123"), "the outside call");
+            WaitUntil(() => Dialled.Contains("1000123"), "the outside call");
             Assert.Contains(CallLogManager.LoadCallLog(), c => c.Name == "0123" && c.CalledId == 0);
 
             // A log row fills the number; its delete image removes it after the confirmation.
@@ -61,12 +61,12 @@ namespace QuareVex.Tests
             SignIn();
             var page = OpenMenu("Dial pad");
             var call = WaitForElement<Button>(page, b => b.Text == "Call");
-            var dialled = Phone.Dialled.Count;
+            var dialled = Dialled.Length;
 
             Tap(call);
 
             WaitForDialog("Toast: The phone number is not valid");
-            Assert.Equal(dialled, Phone.Dialled.Count);
+            Assert.Equal(dialled, Dialled.Length);
             Assert.Empty(CallLogManager.LoadCallLog());
         }
     }
