@@ -155,7 +155,7 @@ namespace Xamarin.Forms.Platform.Android
 	/// </summary>
 	internal static class ConsoleTouch
 	{
-		public const string Help = "[touch] tap TEXT | tap image in TEXT | type HINT=TEXT | switch on|off | back | ok | cancel | pick OPTION";
+		public const string Help = "[touch] show | tap TEXT | tap image in TEXT | tap image N | hold TEXT | hold image N | type HINT=TEXT | switch on|off | back | ok | cancel | pick OPTION";
 
 		public static void Run(string line)
 		{
@@ -163,16 +163,32 @@ namespace Xamarin.Forms.Platform.Android
 			var dialogs = Acr.UserDialogs.UserDialogs.Instance as Acr.UserDialogs.ConsoleUserDialogs;
 			var word = line.Split(' ')[0];
 			var rest = line.Substring(word.Length).Trim();
+			var tabs = page.Parent as TabbedPage;
 			switch (word)
 			{
+				case "show":
+					Show(page, tabs);
+					break;
 				case "tap" when rest.StartsWith("image in "):
 					var row = Holder(Shown(page, rest.Substring(9)));
 					Screen.Tap(Elements(row).OfType<Image>().Last());
 					break;
+				case "tap" when rest.StartsWith("image "):
+					Screen.Tap(Touched(ShownImage(page, rest), IsTappable));
+					break;
+				case "tap" when tabs?.Children.Any(t => t.Title == rest) == true:
+					page.SendDisappearing();
+					tabs.CurrentPage = tabs.Children.First(t => t.Title == rest);
+					tabs.CurrentPage.SendAppearing();
+					break;
 				case "tap":
 					for (Element e = Shown(page, rest); e != null && !(e is Page); e = e is Cell ? null : e.Parent)
-						if (e is IGestureAwareControl || e is Cell || e is Button || e is XLabs.Forms.Controls.CheckBox || (e as View)?.GestureRecognizers.Count > 0)
+						if (IsTappable(e))
 							Screen.Tap(e);
+					break;
+				case "hold":
+					var held = rest.StartsWith("image ") ? ShownImage(page, rest) : Shown(page, rest);
+					Screen.LongPress(Touched(held, e => e is IGestureAwareControl));
 					break;
 				case "type":
 					var hint = rest.Split('=')[0];
@@ -198,6 +214,57 @@ namespace Xamarin.Forms.Platform.Android
 					break;
 			}
 		}
+
+		/// <summary>Prints the page's title, its tabs (the selected one in brackets) and one line for each shown element that shows something.</summary>
+		private static void Show(Page page, TabbedPage tabs)
+		{
+			var images = ShownImages(page);
+			if (!string.IsNullOrEmpty((tabs ?? page).Title))
+				Console.WriteLine("[show] " + (tabs ?? page).Title);
+			if (tabs != null)
+				Console.WriteLine("[show] tabs: " + string.Join(" | ", tabs.Children.Select(t => t == page ? "[" + t.Title + "]" : t.Title)));
+			foreach (var e in Elements(page).Where(IsShown))
+			{
+				var line = e is Cell ? "row: " + string.Join(" | ", Elements(e).Where(IsShown).Select(c => Describe(c, images)).Where(t => t != null))
+					: Describe(e, images);
+				if (line != null && Touched(e.Parent, p => p is Cell) == null)
+					Console.WriteLine("[show] " + line);
+			}
+		}
+
+		/// <summary>What the element shows, or null.</summary>
+		private static string Describe(Element element, List<Image> images)
+		{
+			switch (element)
+			{
+				case XLabs.Forms.Controls.CheckBox box: return ((box.Checked ? "[x] " : "[ ] ") + box.DefaultText).Trim();
+				case Entry entry: return "entry " + entry.Placeholder + "=" + (entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text);
+				case Editor editor: return editor.Text;
+				case SearchBar bar: return "search " + bar.Placeholder + "=" + bar.Text;
+				case Switch toggle: return "switch " + (toggle.IsToggled ? "on" : "off");
+				case Image image: return "image " + (images.IndexOf(image) + 1);
+				case Label label when !string.IsNullOrEmpty(label.Text): return label.Text;
+				case Button button when !string.IsNullOrEmpty(button.Text): return button.Text;
+				default: return null;
+			}
+		}
+
+		private static List<Image> ShownImages(Page page) => Elements(page).Where(IsShown).OfType<Image>().ToList();
+
+		/// <summary>The image that show numbers N, for "image N".</summary>
+		private static Image ShownImage(Page page, string touch) => ShownImages(page)[int.Parse(touch.Substring(6)) - 1];
+
+		/// <summary>The element or the nearest one holding it that takes the touch, below the page.</summary>
+		private static Element Touched(Element element, Func<Element, bool> takes)
+		{
+			for (var e = element; e != null && !(e is Page); e = e.Parent)
+				if (takes(e))
+					return e;
+			return null;
+		}
+
+		private static bool IsTappable(Element e) =>
+			e is IGestureAwareControl || e is Cell || e is Button || e is XLabs.Forms.Controls.CheckBox || (e as View)?.GestureRecognizers.Count > 0;
 
 		/// <summary>The element on the page that shows the text.</summary>
 		private static Element Shown(Element page, string text) => Elements(page).Where(IsShown).Last(e =>

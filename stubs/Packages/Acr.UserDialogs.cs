@@ -92,12 +92,12 @@ namespace Acr.UserDialogs
 			_actionSheet = config;
 		}
 
-		/// <summary>The user picks the option with this text (or the cancel button) on the open sheet.</summary>
+		/// <summary>The user picks the option showing this text (or the cancel button) on the open sheet.</summary>
 		public void Pick(string text)
 		{
 			var sheet = _actionSheet ?? throw new InvalidOperationException("No action sheet is open");
+			var option = sheet.Options.Concat(new[] { sheet.Cancel }).First(o => o != null && o.Text.Trim() == text);
 			_actionSheet = null;
-			var option = sheet.Options.Concat(new[] { sheet.Cancel }).First(o => o != null && o.Text == text);
 			option.Action?.Invoke();
 		}
 

@@ -297,7 +297,7 @@ namespace QuareVex.Server
 				response.Body.Cause = "应该晚至少5分钟！";
 				return Serialize(response);
 			}
-			var meeting = new Meeting { Id = ++_lastMeetingId, Scheduled = type == 2, Time = time };
+			var meeting = new Meeting { Id = ++_lastMeetingId, Scheduled = type == 2, Time = time, Password = (string)body.Element("meetingPwd") };
 			_meetings[meeting.Id] = meeting;
 			response.Body = new GetMeetingIdResponse.messageBody { Result = 1, Cause = Success, PreId = meeting.Id.ToString() };
 			return Serialize(response);
@@ -318,7 +318,7 @@ namespace QuareVex.Server
 				meeting.Members = members.Select(m => m[1]).ToArray();
 				if (meeting.Scheduled)
 					Record("meeting " + meeting.Id + " booked for " + meeting.Time.ToString("yyyy-MM-dd HH:mm") + " with " + string.Join(", ", meeting.Members)
-						+ ((int)body.Element("sNs") == 1 ? ", members told by text message" : ""));
+						+ ((int)body.Element("sNs") == 1 ? ", members told by text message" : "") + meeting.PasswordNote);
 				response.Body = new SendMeetingMemberResponse.messageBody { Result = 1, Cause = Success };
 			}
 			return Serialize(response);
@@ -331,7 +331,7 @@ namespace QuareVex.Server
 				response.Body.Cause = "请求成员信息为空！";
 			else
 			{
-				Record("meeting " + meeting.Id + " started, calling " + string.Join(", ", meeting.Members));
+				Record("meeting " + meeting.Id + " started, calling " + string.Join(", ", meeting.Members) + meeting.PasswordNote);
 				response.Body = new StartMeetingResponse.MessageBody { Result = 1, Cause = Success };
 			}
 			return Serialize(response);
@@ -366,6 +366,9 @@ namespace QuareVex.Server
 			public bool Scheduled;
 			public DateTime Time;
 			public string[] Members;
+			public string Password;
+
+			public string PasswordNote => string.IsNullOrEmpty(Password) ? "" : ", password " + Password;
 		}
 
 		private class Data

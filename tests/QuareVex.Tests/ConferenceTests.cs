@@ -68,7 +68,7 @@ namespace QuareVex.Tests
 
             WaitForDialog("Toast: The conference has started");
             WaitForPage<MainMenuPage>();
-            Assert.Contains(AppDriver.Server.Records, r => r.EndsWith("started, calling 226, 0912345678"));
+            Assert.Contains(AppDriver.Server.Records, r => r.EndsWith("started, calling 226, 0912345678, password 4321"));
         }
 
         [Fact]

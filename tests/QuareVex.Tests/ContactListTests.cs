@@ -44,7 +44,7 @@ namespace QuareVex.Tests
             Tap(Descendants(Row(list, "Anna  Berg")).OfType<MR.Gestures.Image>().Last());
             WaitUntil(() => Dialogs.PendingActionSheet != null, "the numbers to choose");
             Assert.Equal(new[] { "09315550101", " 02445550102" }, Dialogs.PendingActionSheet.Options.Select(o => o.Text));
-            OnMain(() => Dialogs.Pick(" 02445550102"));
+            OnMain(() => Dialogs.Pick("02445550102"));
 
             WaitUntil(() => Dialled.Contains("10002445550102"), "the direct dial");
         }
