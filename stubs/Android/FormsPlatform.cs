@@ -164,6 +164,7 @@ namespace Xamarin.Forms.Platform.Android
 			var word = line.Split(' ')[0];
 			var rest = line.Substring(word.Length).Trim();
 			var tabs = page.Parent as TabbedPage;
+			var tab = tabs?.Children.FirstOrDefault(t => t.Title == rest);
 			switch (word)
 			{
 				case "show":
@@ -176,10 +177,10 @@ namespace Xamarin.Forms.Platform.Android
 				case "tap" when rest.StartsWith("image "):
 					Screen.Tap(Touched(ShownImage(page, rest), IsTappable));
 					break;
-				case "tap" when tabs?.Children.Any(t => t.Title == rest) == true:
+				case "tap" when tab != null:
 					page.SendDisappearing();
-					tabs.CurrentPage = tabs.Children.First(t => t.Title == rest);
-					tabs.CurrentPage.SendAppearing();
+					tabs.CurrentPage = tab;
+					tab.SendAppearing();
 					break;
 				case "tap":
 					for (Element e = Shown(page, rest); e != null && !(e is Page); e = e is Cell ? null : e.Parent)
@@ -219,8 +220,9 @@ namespace Xamarin.Forms.Platform.Android
 		private static void Show(Page page, TabbedPage tabs)
 		{
 			var images = ShownImages(page);
-			if (!string.IsNullOrEmpty((tabs ?? page).Title))
-				Console.WriteLine("[show] " + (tabs ?? page).Title);
+			var title = (tabs ?? page).Title;
+			if (!string.IsNullOrEmpty(title))
+				Console.WriteLine("[show] " + title);
 			if (tabs != null)
 				Console.WriteLine("[show] tabs: " + string.Join(" | ", tabs.Children.Select(t => t == page ? "[" + t.Title + "]" : t.Title)));
 			foreach (var e in Elements(page).Where(IsShown))
