@@ -4,6 +4,7 @@
 // writes one line per page shown.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -42,7 +43,7 @@ namespace Xamarin.Forms.Platform.Android
 	{
 		protected void LoadApplication(XF.Application application)
 		{
-			Screen.Show(application);
+			Screen.Show(application, GetType().Name);
 		}
 	}
 
@@ -50,6 +51,8 @@ namespace Xamarin.Forms.Platform.Android
 	public static class Screen
 	{
 		private static readonly List<Page> Roots = new List<Page>();
+
+		private static string _activity;
 
 		/// <summary>The page the user sees: the top modal page or the main page, down to its current child.</summary>
 		public static Page CurrentPage
@@ -63,8 +66,9 @@ namespace Xamarin.Forms.Platform.Android
 			}
 		}
 
-		internal static void Show(XF.Application application)
+		internal static void Show(XF.Application application, string activity)
 		{
+			_activity = activity;
 			if (Roots.Count == 0)
 				new Thread(ReadTouches) { IsBackground = true, Name = "touch" }.Start();
 			Roots.Clear();
@@ -140,6 +144,15 @@ namespace Xamarin.Forms.Platform.Android
 				list.NotifyRowTapped(((ITemplatedItemsView<Cell>)list).TemplatedItems.GetGlobalIndexOfItem(cell.BindingContext), cell);
 		}
 
+		/// <summary>Android's back key: the root shown on top takes it, else the activity finishes.</summary>
+		public static void BackKey()
+		{
+			if (Roots.Last().SendBackButtonPressed())
+				return;
+			Console.WriteLine("[activity] " + _activity + " finished");
+			Environment.Exit(0);
+		}
+
 		/// <summary>A finger held down on the element, then lifted.</summary>
 		public static void LongPress(Element element)
 		{
@@ -155,7 +168,7 @@ namespace Xamarin.Forms.Platform.Android
 	/// </summary>
 	internal static class ConsoleTouch
 	{
-		public const string Help = "[touch] show | tap TEXT | tap image in TEXT | tap image N | hold TEXT | hold image N | type HINT=TEXT | switch on|off | back | ok | cancel | pick OPTION";
+		public const string Help = "[touch] show | tap TEXT | tap image in TEXT | tap image N | hold TEXT | hold image N | type HINT=TEXT | switch on|off | back | key back | date YYYY-MM-DD | time HH:mm | ok | cancel | pick OPTION";
 
 		public static void Run(string line)
 		{
@@ -203,6 +216,17 @@ namespace Xamarin.Forms.Platform.Android
 				case "back":
 					Screen.Tap(Elements(page).OfType<Image>().First());
 					break;
+				case "key" when rest == "back":
+					Screen.BackKey();
+					break;
+				case "date":
+					((IElementController)Elements(page).OfType<DatePicker>().Single()).SetValueFromRenderer(DatePicker.DateProperty,
+						DateTime.ParseExact(rest, "yyyy-MM-dd", CultureInfo.InvariantCulture));
+					break;
+				case "time":
+					((IElementController)Elements(page).OfType<TimePicker>().Single()).SetValueFromRenderer(TimePicker.TimeProperty,
+						TimeSpan.ParseExact(rest, @"hh\:mm", CultureInfo.InvariantCulture));
+					break;
 				case "ok":
 				case "cancel":
 					dialogs.Answer(word == "ok");
@@ -243,6 +267,8 @@ namespace Xamarin.Forms.Platform.Android
 				case Entry entry: return "entry " + entry.Placeholder + "=" + (entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text);
 				case Editor editor: return editor.Text;
 				case SearchBar bar: return "search " + bar.Placeholder + "=" + bar.Text;
+				case DatePicker date: return "date " + date.Date.ToString("yyyy-MM-dd");
+				case TimePicker time: return "time " + time.Time.ToString(@"hh\:mm");
 				case Switch toggle: return "switch " + (toggle.IsToggled ? "on" : "off");
 				case Image image: return "image " + (images.IndexOf(image) + 1);
 				case Label label when !string.IsNullOrEmpty(label.Text): return label.Text;

@@ -37,6 +37,16 @@ namespace QuareVex.Tests
         }
 
         [Fact]
+        public void SignedOutTheLoginPageDoesNotTakeTheBackButton()
+        {
+            Launch();
+            var login = WaitForPage<LoginPage>();
+
+            Assert.False(OnMain(() => login.SendBackButtonPressed()));
+            Assert.Same(login, OnMain(() => Screen.CurrentPage));
+        }
+
+        [Fact]
         public void UnreachableNetworkSignsInWithTheLastGoodLoginOnly()
         {
             SignIn();
