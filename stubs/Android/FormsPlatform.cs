@@ -43,7 +43,7 @@ namespace Xamarin.Forms.Platform.Android
 	{
 		protected void LoadApplication(XF.Application application)
 		{
-			Screen.Show(application, GetType().Name);
+			Screen.Show(application);
 		}
 	}
 
@@ -51,8 +51,6 @@ namespace Xamarin.Forms.Platform.Android
 	public static class Screen
 	{
 		private static readonly List<Page> Roots = new List<Page>();
-
-		private static string _activity;
 
 		/// <summary>The page the user sees: the top modal page or the main page, down to its current child.</summary>
 		public static Page CurrentPage
@@ -66,9 +64,8 @@ namespace Xamarin.Forms.Platform.Android
 			}
 		}
 
-		internal static void Show(XF.Application application, string activity)
+		internal static void Show(XF.Application application)
 		{
-			_activity = activity;
 			if (Roots.Count == 0)
 				new Thread(ReadTouches) { IsBackground = true, Name = "touch" }.Start();
 			Roots.Clear();
@@ -149,7 +146,7 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			if (Roots.Last().SendBackButtonPressed())
 				return;
-			Console.WriteLine("[activity] " + _activity + " finished");
+			Console.WriteLine("[activity] " + Forms.Context.GetType().Name + " finished");
 			Environment.Exit(0);
 		}
 
