@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using QuareVex.Main;
 using QuareVex.Pages;
@@ -25,6 +28,28 @@ namespace QuareVex.Tests
             Assert.Equal("0987654321", client.Body.Clients.MobilePhone);
             Assert.Equal("Carol Le", employee.EmployeeName);
             Assert.Equal("Support", employee.DepartName);
+        }
+
+        [Fact]
+        public void AServerThatNeverAnswersTimesTheRequestOut()
+        {
+            Launch();
+            WaitForPage<LoginPage>();
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            Environment.SetEnvironmentVariable("QUAREVEX_SERVER_PORT", ((IPEndPoint)silent.LocalEndpoint).Port.ToString());
+            try
+            {
+                var login = Task.Run(() => OnlineServices.LoginAsync("0900000001", "225", "123456"));
+
+                var error = Assert.Throws<AggregateException>(() => login.Wait(TimeSpan.FromSeconds(20)));
+                Assert.IsAssignableFrom<OperationCanceledException>(error.InnerException);
+            }
+            finally
+            {
+                silent.Stop();
+                Environment.SetEnvironmentVariable("QUAREVEX_SERVER_PORT", AppDriver.Server.Port.ToString());
+            }
         }
 
         [Fact]

@@ -204,9 +204,11 @@ namespace QuareVex.Services
         /// </summary>
         public static async Task<string> SendSocketRequestAsync(string xml)
         {
-            CancellationTokenSource cancelToken = new CancellationTokenSource(Settings.SocketTimeout);
-            string result = await SendSocketRequestAsync(xml, cancelToken.Token);
-            return result;
+            using (CancellationTokenSource cancelToken = new CancellationTokenSource(Settings.SocketTimeout))
+            {
+                string result = await SendSocketRequestAsync(xml, cancelToken.Token);
+                return result;
+            }
         }
 
         /// <summary>
@@ -393,22 +395,26 @@ namespace QuareVex.Services
             int totalTries = 5;
             do
             {
-                _tcp = await InitSocketClientAsync();
+                // The idle timer may null _tcp, so this request keeps its own socket; the timeout
+                // closes it, which ends a blocked read.
+                TcpSocketClient tcp = _tcp = await InitSocketClientAsync();
+                using (ct.Register(() => tcp.DisconnectAsync()))
                 lock (_tcpLock)
                 {
                     try
                     {
                         _lastConnect = DateTime.Now;
                         ct.ThrowIfCancellationRequested();
-                        NetStatic.Write(xml, _tcp.WriteStream);
+                        NetStatic.Write(xml, tcp.WriteStream);
                         ct.ThrowIfCancellationRequested();
-                        string result = NetStatic.Read(_tcp.ReadStream);
-                        ct.ThrowIfCancellationRequested();
+                        string result = NetStatic.Read(tcp.ReadStream);
+                        if (result == null)
+                            ct.ThrowIfCancellationRequested();
                         return result;
                     }
                     catch (Exception)
                     {
-                        _tcp.DisconnectAsync().Forget();
+                        tcp.DisconnectAsync().Forget();
                         _tcp = null;
                         totalTries--;
                         if (totalTries < 0)
