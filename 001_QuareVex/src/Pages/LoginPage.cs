@@ -81,8 +81,8 @@ namespace QuareVex.Pages
         }
 
         /// <summary>
-        /// Runs on every appearance, so Content is rebuilt and the handlers below are added again
-        /// each time; one click or tap can then fire a handler more than once.
+        /// Runs on every appearance, so Content is rebuilt each time; the handlers below are
+        /// removed before they are added, so one click or tap fires each handler once.
         /// </summary>
         private async void OnAppearing(object sender, EventArgs eventArgs)
         {
@@ -118,8 +118,11 @@ namespace QuareVex.Pages
 
             TitleLabel.Text = AppConfig.LoginTitle;
             TitleLabel.Style = AppSkin.Current.LoginTitleStyle;
+            TitleLabel.Tapping -= TitleLabelOnTapping;
             TitleLabel.Tapping += TitleLabelOnTapping;
+            TitleLabel.Down -= TitleLabelOnDown;
             TitleLabel.Down += TitleLabelOnDown;
+            TitleLabel.Up -= TitleLabelOnUp;
             TitleLabel.Up += TitleLabelOnUp;
 
             MobileCodeEntry.Placeholder = AppResource.HotlineEmpty;
@@ -142,6 +145,7 @@ namespace QuareVex.Pages
             AutoLoginCheckBox.WidthRequest = 250;
 
             LoginButton.Text = AppResource.LoginButton;
+            LoginButton.Clicked -= LoginButtonOnClicked;
             LoginButton.Clicked += LoginButtonOnClicked;
             LoginButton.Style = AppSkin.Current.ButtonStyle;
 
@@ -151,7 +155,8 @@ namespace QuareVex.Pages
 
         private void TitleLabelOnUp(object sender, MR.Gestures.DownUpEventArgs downUpEventArgs)
         {
-            // Restoring the title style undoes the red background set on press.
+            // Clearing the red background set on press lets the title style's colour show again.
+            TitleLabel.ClearValue(VisualElement.BackgroundColorProperty);
             TitleLabel.Style = AppSkin.Current.LoginTitleStyle;
         }
 
