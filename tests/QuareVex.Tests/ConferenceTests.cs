@@ -72,6 +72,10 @@ namespace QuareVex.Tests
         }
 
         [Fact]
+        public void AnOverCallTimeReplyTellsOfTheCallTime() =>
+            Assert.Equal("Your call time is over its limit, so no call can be made", QuareVex.Ulti.ResponseTranslator.TranslateResponse("员工时长已超出控制限额,不能发起呼叫"));
+
+        [Fact]
         public void SchedulingWritesTheEventLogAndBooksTheMeeting()
         {
             SignIn();

@@ -23,7 +23,7 @@ namespace QuareVex.Ulti
                 case "企业不存在":
                     return AppResource.ErrorEnterpriseDoesNotExist;
                 case "员工时长已超出控制限额,不能发起呼叫":
-                    return AppResource.ErrorEnterpriseDoesNotExist;
+                    return AppResource.UserLimitExceeded;
                 default:
                     return cnString;
             }
