@@ -27,6 +27,19 @@ namespace QuareVex.Tests
         }
 
         [Fact]
+        public void AClientWithoutAMobilePhoneIsNotCalled()
+        {
+            SignIn(ext: "226", password: "654321");
+            var list = WaitForElement<ListView>(OpenMenu("Clients"));
+
+            Tap(Descendants(Row(list, "Mekong Tea")).OfType<MR.Gestures.Image>().Last());
+
+            WaitForDialog("Toast: The phone number is not valid");
+            Assert.Empty(Dialled);
+            Assert.Empty(CallLogManager.LoadCallLog());
+        }
+
+        [Fact]
         public void AddressBookListsTheDeviceContactsAndCallsTheNumberPicked()
         {
             SignIn();

@@ -1,9 +1,11 @@
 using System;
+using Acr.UserDialogs;
 using MR.Gestures;
 using QuareVex.Manager;
 using QuareVex.Pages.CustomControls;
 using QuareVex.Resources;
 using QuareVex.Styles;
+using QuareVex.Ulti;
 using Xamarin.Forms;
 using XLabs.Forms.Controls;
 using ViewCell = MR.Gestures.ViewCell;
@@ -110,6 +112,12 @@ namespace QuareVex.Pages.ListViewCell
 
         private async void CallImageOnTapping(object sender, EventArgs args)
         {
+            // A client without a mobile phone shows "Ph: " alone, which has no number to call.
+            if (!StringUlti.IsValidPhoneNumber(Phone))
+            {
+                UserDialogs.Instance.Toast(AppResource.PhoneNumberInvalid, 3);
+                return;
+            }
             // Dials with the displayed name and number; async void, so an exception thrown here is
             // not caught by the caller.
             await PhoneManager.CallOutAsync(Name, Phone);
