@@ -129,8 +129,8 @@ namespace QuareVex.Manager
         }
         public static Department[] Flatten(this Department[] roots)
         {
-            // Only the first root and its descendants are returned. An empty array throws.
-            return Flatten(roots[0]);
+            // Each root is followed by its descendants; an empty array gives an empty list.
+            return roots.SelectMany(r => Flatten(r)).ToArray();
         }
         public static Department[] Flatten(this Department root)
         {

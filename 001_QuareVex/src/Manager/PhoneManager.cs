@@ -170,7 +170,7 @@ namespace QuareVex.Manager
 
             if (device.PhoneService != null)
             {
-                CallLogManager.SaveCallLog(calledId, calledName, phone, false);
+                CallLogManager.SaveCallLog(calledId, calledName, phone, calledId != 0);
                 phone = AppConfig.DirectCallNumber + phone;
                 device.PhoneService.DialNumber(phone);
             }

@@ -38,9 +38,9 @@ namespace QuareVex.Pages
 			if (CachedDepartments.Length == 0)
 				return;
 
-			// Only the first root's children are listed, and rows with an EmployeeId of zero are
-			// the department rows, not people.
-			IEnumerable<DepartmentCellItem> departmentCellItem = DepartmentCellItem.Parse(CachedDepartments[0].Children).Where(p => p.EmployeeId == 0);
+			// Every root's children are listed, and rows with an EmployeeId of zero are the
+			// department rows, not people.
+			IEnumerable<DepartmentCellItem> departmentCellItem = DepartmentCellItem.Parse(CachedDepartments.SelectMany(d => d.Children).ToArray()).Where(p => p.EmployeeId == 0);
 
 			ListView.ItemsSource = departmentCellItem;
 		}
@@ -78,12 +78,12 @@ namespace QuareVex.Pages
 
 			Department[] departments = DepartmentManager.Expand(DepartmentManager.Flatten(CachedDepartments));
 
-			// Score is name position plus extension position, where -1 means no match; ascending
-			// order puts earliest matches first, so a miss on one field lifts the row by one.
+			// Score is name match plus extension match (0 equal, 1 like), where a miss counts 2;
+			// ascending order puts the best matches first.
 			var result = DepartmentCellItem.Parse(departments)
 			                                     .Select(p => new {P = p, Index = StringUlti.SearchForString(p.Name, name)})
 			                                     .Select(b => new {F = b, Others = StringUlti.SearchForString(b.P.Ext, name)})
-			                                     .Select(b => new {A = b, T = b.F.Index + b.Others})
+			                                     .Select(b => new {A = b, T = (b.F.Index == -1 ? 2 : b.F.Index) + (b.Others == -1 ? 2 : b.Others)})
 			                                     .Where(b => (b.A.F.Index != -1 || b.A.Others != -1) && b.A.F.P.EmployeeId != 0)
 			                                     .OrderBy(b => b.T)
 			                                     .Select(b => b.A.F.P)

@@ -131,15 +131,15 @@ namespace QuareVex.Entities.Request
                 get
                 {
                     // This produces a 24-hour timestamp without a zone, for example 2:05:09 PM
-                    // gives "14:05:09" in "yyyy-MM-dd HH:mm:ss". ToString uses the current
-                    // culture, so the date separators follow that culture.
-                    return PreTime.ToString("yyyy-MM-dd HH:mm:ss");
+                    // gives "14:05:09" in "yyyy-MM-dd HH:mm:ss", in the Gregorian calendar and
+                    // with ':' whatever the device's culture.
+                    return PreTime.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 }
                 set
                 {
-                    // DateTime.Parse uses the current culture and throws a FormatException on text
-                    // it cannot read, so a bad preTime value fails the whole deserialization.
-                    PreTime = DateTime.Parse(value);
+                    // DateTime.Parse throws a FormatException on text it cannot read, so a bad
+                    // preTime value fails the whole deserialization.
+                    PreTime = DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
 
