@@ -78,6 +78,9 @@ namespace QuareVex.Pages
         public async Task LoadAddressBookAsync()
         {
             var phoneBook = await MobileDataManager.LoadAddressBookAsync();
+            // A search typed while the book loaded keeps its own list.
+            if (!string.IsNullOrWhiteSpace(ContactSearchBar.Text))
+                return;
             var source = AddressBookItem.Parse(phoneBook);
             ContactsListView.ItemsSource = source;
         }
@@ -85,13 +88,16 @@ namespace QuareVex.Pages
         private async Task LoadAddressBookAsync(string name)
         {
             var phoneBook = await MobileDataManager.LoadAddressBookAsync();
-            // A contact is kept when either its name or its phones contain the text. A -1 from one
-            // side still adds into the rank, so name at 2 with no phone match ranks 1. The query
-            // is deferred and runs when the list enumerates it.
+            // A later search has replaced this one while the book loaded.
+            if (ContactSearchBar.Text != name)
+                return;
+            // A contact is kept when either its name or its phones contain the text. A miss on one
+            // side counts 2 in the rank, more than a partial match (1), so better matches come
+            // first. The query is deferred and runs when the list enumerates it.
             var source = from p in AddressBookItem.Parse(phoneBook)
                          let nameIndex = Ulti.StringUlti.SearchForString(p.Name, name)
                          let phoneIndex = Ulti.StringUlti.SearchForString(p.Phones, name)
-                         let rank = nameIndex + phoneIndex
+                         let rank = (nameIndex == -1 ? 2 : nameIndex) + (phoneIndex == -1 ? 2 : phoneIndex)
                          where !(nameIndex == -1 && phoneIndex == -1)
                          orderby rank
                          select p;

@@ -42,6 +42,9 @@ namespace QuareVex.Pages
         public async Task LoadClientAsync()
         {
             var source = await ClientManager.LoadClientAsync();
+            // A search typed while the clients loaded keeps its own list.
+            if (!string.IsNullOrWhiteSpace(SearchBar.Text))
+                return;
             var listSource = ClientCellItem.Parse(source);
 
             ClientListView.ItemsSource = listSource;
@@ -50,11 +53,14 @@ namespace QuareVex.Pages
         private async Task LoadClientAsync(string name)
         {
             var source = await ClientManager.LoadClientAsync();
+            // A later search has replaced this one while the clients loaded.
+            if (SearchBar.Text != name)
+                return;
             var listSource = ClientCellItem.Parse(source);
 
             // Each client gets one index from the name and one from the mobile phone. The filter
             // keeps the client if either index is not -1. The two indexes are summed to set the
-            // order, so a -1 on one field also counts in the sort.
+            // order, with a -1 counted as 2, so a miss on one field sorts after a partial match.
             var matchS =
                 from p in listSource
                 select new
@@ -66,7 +72,7 @@ namespace QuareVex.Pages
                 {
                     b, msecond = StringUlti.SearchForString(b.p.MobilePhone, name)
                 }
-                into match select new {match, totalmatch = match.b.mfirst + match.msecond} into match1
+                into match select new {match, totalmatch = (match.b.mfirst == -1 ? 2 : match.b.mfirst) + (match.msecond == -1 ? 2 : match.msecond)} into match1
                 where match1.match.b.mfirst != -1 || !(match1.match.msecond == -1)
                 orderby match1.totalmatch select match1.match.b.p;
 

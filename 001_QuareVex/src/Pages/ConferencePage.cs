@@ -206,7 +206,7 @@ namespace QuareVex.Pages
 
       // Starts expanded, so the first tap on the toggle collapses the menu.
       _expandMenu = true;
-      ToggleImage.Source = AppImage.MenuShow;
+      ToggleImage.Source = AppImage.MenuHide;
       ToggleImage.WidthRequest = NavigationBar.HeightRequest;
       ToggleImage.Tapping += ToggleImageOnTapping;
       NavigationBar.AdditionContent = ToggleImage;

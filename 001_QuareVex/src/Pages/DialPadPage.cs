@@ -32,6 +32,9 @@ namespace QuareVex.Pages
 		//初始化控件
 		private async void OnAppearing(object sender, EventArgs eventArgs)
 		{
+			// Built once, so the number typed and the log stay when the page shows again.
+			if (FloatContainerView != null)
+				return;
 			// Controls are built only after this delay, so the page itself can appear before the
 			// list and dial pad exist.
 			await Task.Delay(Settings.InitControlDelay);

@@ -68,6 +68,9 @@ namespace QuareVex.Pages
         {
             var listView = FileListView;
             var logList = await ErrorLog.GetLogListAsync();
+            // The event log tab keeps its own list when this load ends after that one.
+            if (Title != null && Title != "ErrorLog")
+                return;
             listView.ItemsSource = logList;
         }
     }

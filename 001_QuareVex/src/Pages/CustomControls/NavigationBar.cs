@@ -119,6 +119,8 @@ namespace QuareVex.Pages.CustomControls {
 
                 // async void: an exception from PopAsync is not returned to any caller.
                 await Navigation.PopAsync();
+                // A pop that did nothing leaves the bar usable.
+                _isRunning = false;
             }
         }
 

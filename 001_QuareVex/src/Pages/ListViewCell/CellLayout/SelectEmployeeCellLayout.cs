@@ -23,8 +23,8 @@ namespace QuareVex.Pages.ListViewCell.CellLayout
             get { return _checked; }
             set
             {
-                // Only this setter writes the field the getter returns, so changes arriving
-                // through the "Selected" binding do not reach it.
+                // Changes arriving through the "Selected" binding reach the field through
+                // CheckBoxOnCheckedChanged.
                 _checked = value;
                 CheckBox.Checked = value;
             }
@@ -103,6 +103,7 @@ namespace QuareVex.Pages.ListViewCell.CellLayout
 
         private void CheckBoxOnCheckedChanged(object sender, EventArgs<bool> e)
         {
+            _checked = e.Value;
             OnCheckBoxCheckedChanged(e.Value);
         }
 
