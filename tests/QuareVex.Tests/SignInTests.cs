@@ -80,24 +80,13 @@ namespace QuareVex.Tests
             Tap(title);
 
             WaitFor(() => Screen.CurrentPage?.Parent as LogTabPage, "the log viewer");
-        }
 
-        [Fact]
-        public void BackFromTheLogViewerNineTitleTapsDoNotOpenItAgain()
-        {
-            Launch();
-            var login = WaitForPage<LoginPage>();
-            var title = WaitForElement<MR.Gestures.Label>(login, l => l.Text == "QuareVex");
-            for (var i = 0; i < 10; i++)
-                Tap(title);
-            WaitFor(() => Screen.CurrentPage?.Parent as LogTabPage, "the log viewer");
+            // Back on the login page, which builds itself again, nine taps still do not open it.
             var content = OnMain(() => login.Content);
             OnMain(() => Screen.BackKey());
             WaitUntil(() => login.Content != content, "the login page built again");
-
             for (var i = 0; i < 9; i++)
                 Tap(title);
-
             Assert.IsType<LoginPage>(OnMain(() => Screen.CurrentPage));
         }
     }
