@@ -131,8 +131,8 @@ namespace QuareVex.Pages
         }
 
         /// <summary>
-        /// Each keystroke starts its own load, and nothing cancels the earlier ones. Whichever load
-        /// finishes last sets the list.
+        /// Each keystroke starts its own load, and nothing cancels the earlier ones. Only the load
+        /// for the text still in the search bar sets the list.
         /// </summary>
         private async void SearchBarOnTextChanged(object sender, TextChangedEventArgs args)
         {
