@@ -97,7 +97,7 @@ namespace QuareVex.Pages
             var source = from p in AddressBookItem.Parse(phoneBook)
                          let nameIndex = Ulti.StringUlti.SearchForString(p.Name, name)
                          let phoneIndex = Ulti.StringUlti.SearchForString(p.Phones, name)
-                         let rank = (nameIndex == -1 ? 2 : nameIndex) + (phoneIndex == -1 ? 2 : phoneIndex)
+                         let rank = Ulti.StringUlti.SearchRank(nameIndex) + Ulti.StringUlti.SearchRank(phoneIndex)
                          where !(nameIndex == -1 && phoneIndex == -1)
                          orderby rank
                          select p;

@@ -72,7 +72,7 @@ namespace QuareVex.Pages
                 {
                     b, msecond = StringUlti.SearchForString(b.p.MobilePhone, name)
                 }
-                into match select new {match, totalmatch = (match.b.mfirst == -1 ? 2 : match.b.mfirst) + (match.msecond == -1 ? 2 : match.msecond)} into match1
+                into match select new {match, totalmatch = match.b.mfirst.SearchRank() + match.msecond.SearchRank()} into match1
                 where match1.match.b.mfirst != -1 || !(match1.match.msecond == -1)
                 orderby match1.totalmatch select match1.match.b.p;
 

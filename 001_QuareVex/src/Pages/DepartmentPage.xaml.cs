@@ -83,7 +83,7 @@ namespace QuareVex.Pages
 			var result = DepartmentCellItem.Parse(departments)
 			                                     .Select(p => new {P = p, Index = StringUlti.SearchForString(p.Name, name)})
 			                                     .Select(b => new {F = b, Others = StringUlti.SearchForString(b.P.Ext, name)})
-			                                     .Select(b => new {A = b, T = (b.F.Index == -1 ? 2 : b.F.Index) + (b.Others == -1 ? 2 : b.Others)})
+			                                     .Select(b => new {A = b, T = b.F.Index.SearchRank() + b.Others.SearchRank()})
 			                                     .Where(b => (b.A.F.Index != -1 || b.A.Others != -1) && b.A.F.P.EmployeeId != 0)
 			                                     .OrderBy(b => b.T)
 			                                     .Select(b => b.A.F.P)

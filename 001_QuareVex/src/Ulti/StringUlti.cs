@@ -72,6 +72,15 @@ namespace QuareVex.Ulti
         }
 
         /// <summary>
+        /// Sort rank of a SearchForString result: 0 (equal), 1 (like), and 2 for a miss, so a miss
+        /// ranks after any match.
+        /// </summary>
+        public static int SearchRank(this int searchIndex)
+        {
+            return searchIndex == -1 ? 2 : searchIndex;
+        }
+
+        /// <summary>
         /// Only runs of two or more spaces collapse to one; tabs stay. Null throws.
         /// </summary>
         public static string ClearSpaces(this string value)
