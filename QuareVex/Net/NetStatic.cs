@@ -39,20 +39,20 @@ namespace QuareVex.Net
 		{
 			try
 			{
-				int num = ReadShort(inStream);
-				if (num == -1)
+				int header0 = ReadShort(inStream);
+				if (header0 == -1)
 				{
 					return null;
 				}
 
-				int num2 = ReadShort(inStream);
-				if (num2 == -1)
+				int header2 = ReadShort(inStream);
+				if (header2 == -1)
 				{
 					return null;
 				}
 
-				int num3 = ReadShort(inStream);
-				if (num3 == -1)
+				int header4 = ReadShort(inStream);
+				if (header4 == -1)
 				{
 					return null;
 				}
@@ -60,55 +60,55 @@ namespace QuareVex.Net
 				// This short is read and discarded; the check below tests the previous value
 				// again.
 				ReadShort(inStream);
-				if (num3 == -1)
+				if (header4 == -1)
 				{
 					return null;
 				}
 
 				// The fifth short is the body length and sizes the buffer below.
-				int num4 = ReadShort(inStream);
-				if (num4 == -1)
+				int bodyLength = ReadShort(inStream);
+				if (bodyLength == -1)
 				{
 					return null;
 				}
 
-				int num5 = inStream.ReadByte();
-				if (num5 == -1)
+				int header10 = inStream.ReadByte();
+				if (header10 == -1)
 				{
 					return null;
 				}
 
-				int num6 = inStream.ReadByte();
-				if (num6 == -1)
+				int header11 = inStream.ReadByte();
+				if (header11 == -1)
 				{
 					return null;
 				}
 
-				int num7 = ReadShort(inStream);
-				if (num7 == -1)
+				int random = ReadShort(inStream);
+				if (random == -1)
 				{
 					return null;
 				}
 
-				int num8 = inStream.ReadByte();
-				if (num8 == -1)
+				int header14 = inStream.ReadByte();
+				if (header14 == -1)
 				{
 					return null;
 				}
 
-				int num9 = inStream.ReadByte();
-				if (num9 == -1)
+				int header15 = inStream.ReadByte();
+				if (header15 == -1)
 				{
 					return null;
 				}
 
-				byte[] array = new byte[num4];
-				for (int i = 0; i < num4; i++)
+				byte[] body = new byte[bodyLength];
+				for (int i = 0; i < bodyLength; i++)
 				{
-					int num10 = inStream.ReadByte();
-					if (num10 != -1)
+					int next = inStream.ReadByte();
+					if (next != -1)
 					{
-						array[i] = (byte)num10;
+						body[i] = (byte)next;
 						continue;
 					}
 
@@ -116,8 +116,7 @@ namespace QuareVex.Net
 					return null;
 				}
 
-				string @string = Encoding.UTF8.GetString(array, 0, array.Length);
-				return @string;
+				return Encoding.UTF8.GetString(body, 0, body.Length);
 			}
 			catch (Exception ex)
 			{
@@ -130,27 +129,27 @@ namespace QuareVex.Net
 
 		public static void Write(string str, Stream outStream)
 		{
-			short num = GenRandom();
+			short random = GenRandom();
 			try
 			{
 				byte[] bytes = Encoding.UTF8.GetBytes(str);
-				int num2 = bytes.Length;
-				byte[] array = new byte[num2 + 16];
-				Write(0, array, 0);
-				Write(0, array, 2);
-				Write(0, array, 4);
-				Write(0, array, 6);
+				int length = bytes.Length;
+				byte[] frame = new byte[length + 16];
+				Write(0, frame, 0);
+				Write(0, frame, 2);
+				Write(0, frame, 4);
+				Write(0, frame, 6);
 				// The length is truncated to a short, so a body over 32767 bytes gets a wrong
 				// length field.
-				Write((short)num2, array, 8);
-				array[10] = 0;
-				array[11] = 0;
+				Write((short)length, frame, 8);
+				frame[10] = 0;
+				frame[11] = 0;
 				// Bytes 12 and 13 hold a random non-negative short, and byte 14 is set to 4.
-				Write(num, array, 12);
-				array[14] = 4;
-				array[15] = 0;
-				Array.Copy(bytes, 0, array, 16, num2);
-				outStream.Write(array, 0, num2 + 16);
+				Write(random, frame, 12);
+				frame[14] = 4;
+				frame[15] = 0;
+				Array.Copy(bytes, 0, frame, 16, length);
+				outStream.Write(frame, 0, length + 16);
 				outStream.Flush();
 			}
 			catch (Exception ex)
@@ -166,15 +165,15 @@ namespace QuareVex.Net
 		{
 			try
 			{
-				int num = inStream.ReadByte();
-				int num2 = inStream.ReadByte();
-				if (num == -1 || num2 == -1)
+				int low = inStream.ReadByte();
+				int high = inStream.ReadByte();
+				if (low == -1 || high == -1)
 				{
 					return -1;
 				}
 
 				// Little-endian: bytes 0x34, 0x12 give 0x1234.
-				return num | (num2 << 8);
+				return low | (high << 8);
 			}
 			catch (Exception ex)
 			{
