@@ -14,11 +14,7 @@ namespace QuareVex.Ulti
     {
         public static async Task<PhoneAddressBook[]> GetAddressBooksAsync()
         {
-            var mobile = DependencyService.Get<IMobileData>().GetAddressBookAsync();
-
-            var addressBooks = await mobile;
-
-            return addressBooks;
+            return await DependencyService.Get<IMobileData>().GetAddressBookAsync();
         }
 
         public static string Version

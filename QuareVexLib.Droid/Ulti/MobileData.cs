@@ -61,11 +61,11 @@ namespace QuareVexLib.Droid.Ulti
 
                     // Each number is normalised through CorrectPhoneNumber and its type is stored
                     // as an int.
-                    var phoneAddressBook = new List<PhoneAddressBook.Phone>(contact.Phones.Select(phone => new PhoneAddressBook.Phone(phone.Label,StringUlti.CorrectPhoneNumber(phone.Number), (int)phone.Type)));
+                    var phones = new List<PhoneAddressBook.Phone>(contact.Phones.Select(phone => new PhoneAddressBook.Phone(phone.Label,StringUlti.CorrectPhoneNumber(phone.Number), (int)phone.Type)));
 
-                    var phquareVex = new PhoneAddressBook(contact.Id,contact.FirstName,contact.MiddleName, contact.LastName,phoneAddressBook);
+                    var phoneAddressBook = new PhoneAddressBook(contact.Id,contact.FirstName,contact.MiddleName, contact.LastName,phones);
 
-                    addressBooks.Add(phquareVex);
+                    addressBooks.Add(phoneAddressBook);
 
                     
                 }
@@ -81,8 +81,7 @@ namespace QuareVexLib.Droid.Ulti
         {
             // Flags value 0 requests the basic package info, which includes VersionName.
             var pinfo = Android.App.Application.Context.PackageManager.GetPackageInfo(Android.App.Application.Context.PackageName,0);
-            string version = pinfo.VersionName;
-            return version;
+            return pinfo.VersionName;
         }
     }
 }
