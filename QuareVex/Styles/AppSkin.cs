@@ -47,7 +47,7 @@ namespace QuareVex.Styles
                 }
 
                 // Any style name other than "Metro", including null, gives null here.
-                return default(AppSkin);
+                return null;
             }
         }
     }

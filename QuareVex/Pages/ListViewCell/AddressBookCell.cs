@@ -92,7 +92,7 @@ namespace QuareVex.Pages.ListViewCell
 			string phonedata = PhoneLabel.Text;
 			// Each option calls the number exactly as split, so spaces after commas remain; a
 			// single number gives a one-option sheet.
-			var phones = phonedata.Split(',').Select((p)=>new ActionSheetOption(p.ToString(), async () => await PhoneManager.CallOutAsync(Name, p))).ToArray();
+			var phones = phonedata.Split(',').Select((p)=>new ActionSheetOption(p, async () => await PhoneManager.CallOutAsync(Name, p))).ToArray();
 			UserDialogs.Instance.ActionSheet(new ActionSheetConfig
 			{
 				Cancel = new ActionSheetOption(AppResource.CancelActionSheet), Options = phones,

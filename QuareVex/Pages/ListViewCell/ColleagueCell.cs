@@ -84,14 +84,14 @@ namespace QuareVex.Pages.ListViewCell
             };
             // Avatar and call icon span both grid rows so they sit beside the name and extension
             // stacked in the middle column.
-            layout.Children.Add((View) AvatarCircleImage, 0, 1, 0, 2);
-            layout.Children.Add((View) NameLabel, 1, 0);
-            layout.Children.Add((View) ExtLabel, 1, 1);
-            layout.Children.Add((View) CallImage, 2, 3, 0, 2);
+            layout.Children.Add(AvatarCircleImage, 0, 1, 0, 2);
+            layout.Children.Add(NameLabel, 1, 0);
+            layout.Children.Add(ExtLabel, 1, 1);
+            layout.Children.Add(CallImage, 2, 3, 0, 2);
 
             // Setup layout
             Padding = new Thickness(10, 0);
-            Content = (View) layout;
+            Content = layout;
 
             // Down tints the row and Up restores both the row color and the call icon, so OnUp
             // also undoes CallImageOnDown.

@@ -5,7 +5,7 @@ using QuareVex.Styles;
 using QuareVex.Ulti;
 using Xamarin.Forms;
 using MR.Gestures;
-using PageContainer = MR.Gestures.ListView;
+using ListView = MR.Gestures.ListView;
 using ImageButton = QuareVex.Pages.CustomControls.ImageButton;
 
 namespace QuareVex.Pages.Views
@@ -25,7 +25,7 @@ namespace QuareVex.Pages.Views
         protected Xamarin.Forms.Button CallButton = new Xamarin.Forms.Button();
         protected Xamarin.Forms.Grid DefaultLayout = new Xamarin.Forms.Grid();
 
-        public PageContainer FullView { get; private set; }
+        public ListView FullView { get; private set; }
         public View FloatView { get; private set; }
 
         public string CallButtonText
@@ -66,7 +66,7 @@ namespace QuareVex.Pages.Views
             }
         }
 
-        public FloatContainerView(PageContainer fullView, View floatView)
+        public FloatContainerView(ListView fullView, View floatView)
         {
             this.FullView = fullView;
             // Tapping the list behind the panel always hides the floating view.
