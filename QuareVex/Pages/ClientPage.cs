@@ -1,5 +1,6 @@
 using QuareVex.Entities;
 using QuareVex.Entities.ListViewItem;
+using QuareVex.Helpers;
 using QuareVex.Manager;
 using QuareVex.Pages.ListViewCell;
 using QuareVex.Resources;
@@ -92,7 +93,7 @@ namespace QuareVex.Pages
         {
             // The short delay happens before anything is built. The page shows no spinner until it
             // ends.
-            await Task.Delay(300);
+            await Task.Delay(Settings.InitControlDelay);
                         
             var layout = new Grid();
             ActivityIndicator = new Xamarin.Forms.ActivityIndicator();           
