@@ -28,14 +28,14 @@ namespace QuareVex.Manager
         {
             get
             {
-                var calledPhoneNumber = User.MobilePhone;
+                var userPhoneNumber = User.MobilePhone;
 
-                if (calledPhoneNumber[0] != '0')
-                    calledPhoneNumber = "0" + calledPhoneNumber;
+                if (userPhoneNumber[0] != '0')
+                    userPhoneNumber = "0" + userPhoneNumber;
 
                 foreach (var number in AppConfig.ValidNumbers)
                 {
-                    if (calledPhoneNumber.IndexOf(number, StringComparison.Ordinal) == 0)
+                    if (userPhoneNumber.IndexOf(number, StringComparison.Ordinal) == 0)
                         return true;
                 }
 
