@@ -64,18 +64,11 @@ namespace QuareVex.Pages
             // order, with a -1 counted as 2, so a miss on one field sorts after a partial match.
             var matchS =
                 from p in listSource
-                select new
-                {
-                    p,
-                    mfirst = StringUlti.SearchForString(p.Name, name)
-                }
-                into b select new
-                {
-                    b, msecond = StringUlti.SearchForString(b.p.MobilePhone, name)
-                }
-                into match select new {match, totalmatch = match.b.mfirst.SearchRank() + match.msecond.SearchRank()} into match1
-                where match1.match.b.mfirst != -1 || !(match1.match.msecond == -1)
-                orderby match1.totalmatch select match1.match.b.p;
+                let mfirst = StringUlti.SearchForString(p.Name, name)
+                let msecond = StringUlti.SearchForString(p.MobilePhone, name)
+                let totalmatch = mfirst.SearchRank() + msecond.SearchRank()
+                where mfirst != -1 || msecond != -1
+                orderby totalmatch select p;
 
             // The query is deferred. The list view runs the matching each time it enumerates the
             // items, not once here.

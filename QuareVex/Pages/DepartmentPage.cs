@@ -80,14 +80,13 @@ namespace QuareVex.Pages
 
 			// Score is name match plus extension match (0 equal, 1 like), where a miss counts 2;
 			// ascending order puts the best matches first.
-			var result = DepartmentCellItem.Parse(departments)
-			                                     .Select(p => new {P = p, Index = StringUlti.SearchForString(p.Name, name)})
-			                                     .Select(b => new {F = b, Others = StringUlti.SearchForString(b.P.Ext, name)})
-			                                     .Select(b => new {A = b, T = b.F.Index.SearchRank() + b.Others.SearchRank()})
-			                                     .Where(b => (b.A.F.Index != -1 || b.A.Others != -1) && b.A.F.P.EmployeeId != 0)
-			                                     .OrderBy(b => b.T)
-			                                     .Select(b => b.A.F.P)
-			                                     .ToArray();
+			var result = (from p in DepartmentCellItem.Parse(departments)
+			              let index = StringUlti.SearchForString(p.Name, name)
+			              let others = StringUlti.SearchForString(p.Ext, name)
+			              let score = index.SearchRank() + others.SearchRank()
+			              where (index != -1 || others != -1) && p.EmployeeId != 0
+			              orderby score
+			              select p).ToArray();
 
 			ListView.ItemsSource = result;
 		}
