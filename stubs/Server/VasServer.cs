@@ -13,6 +13,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
+using QuareVex.Entities.Request;
 using QuareVex.Entities.Response;
 
 namespace QuareVex.Server
@@ -278,7 +279,7 @@ namespace QuareVex.Server
 			var caller = _data.Employees.FirstOrDefault(e => e.EmployeeId == (long)body.Element("callerID"));
 			var called = (string)body.Element("calledParam");
 			var type = (int)body.Element("calledType");
-			if (type == 1)
+			if (type == CallRequest.STAFF_CALL_TYPE)
 				called = _data.Employees.FirstOrDefault(e => e.EmployeeId.ToString() == called)?.MobilePhone;
 			if (caller == null || string.IsNullOrEmpty(called))
 				return Serialize(new CallResponse { Body = new CallResponse.MessageBody { Result = 0, Cause = "号码不存在" } });
