@@ -39,8 +39,8 @@ namespace QuareVex.Manager
         /// </summary>
         public static async Task InitCacheFolderAsync()
         {
-            IFolder departmentCachFloder = await FileSystem.Current.LocalStorage.CreateFolderAsync("Departments", CreationCollisionOption.OpenIfExists);
-            IFolder clientCachFloder = await FileSystem.Current.LocalStorage.CreateFolderAsync("Clients", CreationCollisionOption.OpenIfExists);
+            await FileSystem.Current.LocalStorage.CreateFolderAsync("Departments", CreationCollisionOption.OpenIfExists);
+            await FileSystem.Current.LocalStorage.CreateFolderAsync("Clients", CreationCollisionOption.OpenIfExists);
         }
 
         /// <summary>

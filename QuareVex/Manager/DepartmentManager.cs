@@ -52,7 +52,7 @@ namespace QuareVex.Manager
 	    {
 		    try
 		    {
-				CacheProgress = 00.0;
+				CacheProgress = 0;
 				var departments = await OnlineServices.LoadDepartmentsAsync(mobileCode, companyId);
 				var deps = departments.Select(p => new Department
 				{
